@@ -38,12 +38,13 @@ namespace ArtOfTest.WebAii.Core
 
         public T ByExpression<T>(HtmlFindExpression expression)
         {
+            var clauses = Array.ConvertAll(expression.Clauses, c => c.Split('=', 2));
             foreach (Match tag in Regex.Matches(_browser.Html, @"<(\w+)([^>]*)>"))
             {
                 var attributes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase) { ["tagname"] = tag.Groups[1].Value.ToLowerInvariant() };
                 foreach (Match a in Regex.Matches(tag.Groups[2].Value, @"([\w:-]+)\s*=\s*(?:""([^""]*)""|'([^']*)'|([^\s>]*))"))
                     attributes[a.Groups[1].Value] = a.Groups[2].Value + a.Groups[3].Value + a.Groups[4].Value;
-                if (Array.TrueForAll(expression.Clauses, c => attributes.TryGetValue(c.Split('=', 2)[0], out var v) && v == c.Split('=', 2)[1]))
+                if (Array.TrueForAll(clauses, c => attributes.TryGetValue(c[0], out var v) && v == c[1]))
                     return (T)Activator.CreateInstance(typeof(T), _browser, attributes.GetValueOrDefault("id"));
             }
             return default(T);
